@@ -2,7 +2,6 @@
 // Nothing is drawn or sounded: a sound or an animation writes one line to standard output, a hit
 // test checks the pixel inset, and a force changes the velocity of a unit mass over the frame.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -62,17 +61,9 @@ namespace UnityEngine
 
     public class Animation : Component
     {
-        private readonly List<string> playing = new List<string>();
-
         public void Play(string animation)
         {
-            playing.Add(animation);
             Console.WriteLine(name + " would play " + animation);
-        }
-
-        public bool IsPlaying(string animation)
-        {
-            return playing.Contains(animation);
         }
     }
 }
