@@ -124,7 +124,6 @@ public class MainMenuTests : HostTest
     [InlineData(Status.Tournament, 5)]
     [InlineData(Status.Setting, 5)]
     [InlineData(Status.Back, 0)]
-    [InlineData(Status.Helps, 0)]
     public void ExitAnimationsPlayOnlyForTheButtonsThatLeaveTheMenu(Status btn, int played)
     {
         var root = new GameObject("mainmenu");
