@@ -42,8 +42,8 @@ static class Program
 
         // 2. Flag selection in the EPL: next, then back twice, then play.
         PlayerPrefs.SetString("LeagueName", "EPL");
-        var playerFlag = Add<GUITexture>("player_Flag");
-        var oppoFlag = Add<GUITexture>("oppo_Flag");
+        var playerFlag = new GameObject("player_Flag").AddComponent<GUITexture>();
+        var oppoFlag = new GameObject("oppo_Flag").AddComponent<GUITexture>();
         Func<string, arrow_selection> arrow = tag =>
         {
             var button = Add<arrow_selection>(tag);
