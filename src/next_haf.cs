@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -44,7 +43,7 @@ public class next_haf : MonoBehaviour
 			SetFlagsUniform.opponentNum++;
 			PlayerPrefs.SetInt("score_player", 0);
 			PlayerPrefs.SetInt("score_opponent", 0);
-			print(RuntimeServices.op_Addition("player winner=", SetFlagsUniform.opponentNum));
+			print("player winner=" + SetFlagsUniform.opponentNum);
 			PlayerPrefs.SetInt("is_match_start", 1);
 		}
 		else if (PlayerPrefs.GetInt("score_player") < PlayerPrefs.GetInt("score_opponent"))
