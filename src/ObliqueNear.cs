@@ -12,12 +12,12 @@ public class ObliqueNear : MonoBehaviour
 	/// </summary>
 	public virtual Matrix4x4 CalculateObliqueMatrix(Matrix4x4 projection, Vector4 clipPlane)
 	{
-		var v = Matrix4x4.Inverse(projection) * new Vector4(Mathf.Sign(clipPlane.x), Mathf.Sign(clipPlane.y), 1f, 1f);
-		var v2 = clipPlane * (2f / Vector4.Dot(clipPlane, v));
-		projection[2] = v2.x - projection[3];
-		projection[6] = v2.y - projection[7];
-		projection[10] = v2.z - projection[11];
-		projection[14] = v2.w - projection[15];
+		var corner = Matrix4x4.Inverse(projection) * new Vector4(Mathf.Sign(clipPlane.x), Mathf.Sign(clipPlane.y), 1f, 1f);
+		var scaledPlane = clipPlane * (2f / Vector4.Dot(clipPlane, corner));
+		projection[2] = scaledPlane.x - projection[3];
+		projection[6] = scaledPlane.y - projection[7];
+		projection[10] = scaledPlane.z - projection[11];
+		projection[14] = scaledPlane.w - projection[15];
 		return projection;
 	}
 
@@ -25,12 +25,12 @@ public class ObliqueNear : MonoBehaviour
 	{
 		var matrix = GetComponent<Camera>().projectionMatrix;
 		var worldToCameraMatrix = GetComponent<Camera>().worldToCameraMatrix;
-		var v = worldToCameraMatrix.MultiplyPoint(plane.position);
-		var v2 = worldToCameraMatrix.MultiplyVector(-Vector3.up);
-		v2.Normalize();
+		var planePosition = worldToCameraMatrix.MultiplyPoint(plane.position);
+		var planeNormal = worldToCameraMatrix.MultiplyVector(-Vector3.up);
+		planeNormal.Normalize();
 		// The normal is world down in camera space, and w puts the plane through plane.position.
-		Vector4 clipPlane = v2;
-		clipPlane.w = -Vector3.Dot(v2, v);
+		Vector4 clipPlane = planeNormal;
+		clipPlane.w = -Vector3.Dot(planeNormal, planePosition);
 		GetComponent<Camera>().projectionMatrix = CalculateObliqueMatrix(matrix, clipPlane);
 	}
 }
