@@ -80,10 +80,9 @@ public class next_haf : MonoBehaviour
 			next_btn.active = true;
 			vs.active = false;
 			// GUIText positions are normalized screen coordinates, so 0.6 is 60% of the height.
-			var y = 0.6f;
-			var vector = text_status.transform.position;
-			vector.y = y;
-			text_status.transform.position = vector;
+			var position = text_status.transform.position;
+			position.y = 0.6f;
+			text_status.transform.position = position;
 		}
 		else if (PlayerPrefs.GetInt("score_player") < PlayerPrefs.GetInt("score_opponent"))
 		{
@@ -93,14 +92,12 @@ public class next_haf : MonoBehaviour
 			next_btn.active = false;
 			vs.active = false;
 			// Shifts the remaining opponent flag to 40% of screen width.
-			var x = 0.4f;
-			var vector2 = flag_opponent.transform.position;
-			vector2.x = x;
-			flag_opponent.transform.position = vector2;
-			var y2 = 0.6f;
-			var vector3 = text_status.transform.position;
-			vector3.y = y2;
-			text_status.transform.position = vector3;
+			var flagPosition = flag_opponent.transform.position;
+			flagPosition.x = 0.4f;
+			flag_opponent.transform.position = flagPosition;
+			var textPosition = text_status.transform.position;
+			textPosition.y = 0.6f;
+			text_status.transform.position = textPosition;
 			PlayerPrefs.SetInt("tounament_status", PlayerPrefs.GetInt("tounament_status") + 1);
 		}
 		else if (PlayerPrefs.GetInt("score_player") == PlayerPrefs.GetInt("score_opponent"))
