@@ -16,7 +16,7 @@ public class RollABall : MonoBehaviour
 	public void Start()
 	{
 		// circ is the circumference, with the x extent used as the radius.
-		circ = 6.2831855f * GetComponent<Collider>().bounds.extents.x;
+		circ = 2f * Mathf.PI * GetComponent<Collider>().bounds.extents.x;
 		previousPosition = transform.position;
 	}
 

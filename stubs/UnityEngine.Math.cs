@@ -174,6 +174,8 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float PI = (float)Math.PI;
+
         public static float Sign(float f)
         {
             return f >= 0f ? 1f : -1f;
