@@ -26,7 +26,6 @@ public partial class arrow_selection : MonoBehaviour
 // Use this for initialization
 	public void Start()
 	{
-	    string leagueName = PlayerPrefs.GetString("LeagueName");
 	    PlayerPrefs.SetInt("opponentNum",0);
 	    flag_player_no = 0;
 	    flag_opponent_no = 1;
