@@ -30,7 +30,7 @@ static class Program
     {
         var click = new AudioClip { name = "click" };
 
-        // 1. Main menu: Quick_Match clicked with the mouse.
+        // Main menu: Quick_Match clicked with the mouse.
         var quickPlay = Add<mainmenu>("abtn_QuickPlay");
         quickPlay.btn = Status.Quick_Match;
         quickPlay.btn_sound = click;
@@ -40,7 +40,7 @@ static class Program
         quickPlay.OnMouseUp();
         Console.WriteLine("Main menu: Quick_Match clicked, loading window shown " + quickPlay.Loaing_window.active + ", level " + Application.loadedLevelName + ", prefs sound=" + PlayerPrefs.GetInt("sound") + " is_Quickmatch=" + PlayerPrefs.GetInt("is_Quickmatch"));
 
-        // 2. Flag selection in the EPL: next, then back twice, then play.
+        // Flag selection in the EPL: next, then back twice, then play.
         PlayerPrefs.SetString("LeagueName", "EPL");
         var playerFlag = new GameObject("player_Flag").AddComponent<GUITexture>();
         var oppoFlag = new GameObject("oppo_Flag").AddComponent<GUITexture>();
@@ -69,13 +69,13 @@ static class Program
         playLeague.OnMouseDown();
         Console.WriteLine("Flag selection (EPL):" + flags + " PlayLeagueBtn loads " + Application.loadedLevelName);
 
-        // 3. Play button.
+        // Play button.
         var play = Add<play_Match>("play");
         play.loading = Window("Loading");
         play.OnMouseDown();
         Console.WriteLine("Play button: loading shown " + play.loading.active + ", level " + Application.loadedLevelName);
 
-        // 4. Pause clicked with the mouse, Resume tapped.
+        // Pause clicked with the mouse, Resume tapped.
         var pauseWindow = Window("pause_window");
         var pauseButton = Add<pause>("btn_pause");
         pauseButton.btn = statuss.Pause;
@@ -91,7 +91,7 @@ static class Program
         Input.touches = new Touch[0];
         Console.WriteLine(paused + "; Resume tapped: window shown " + pauseWindow.active + ", timeScale " + Time.timeScale);
 
-        // 5. Match result: the player won 3 to 1.
+        // Match result: the player won 3 to 1.
         PlayerPrefs.SetInt("score_player", 3);
         PlayerPrefs.SetInt("score_opponent", 1);
         var result = new GameObject("result").AddComponent<next_haf>();
@@ -106,7 +106,7 @@ static class Program
         result.winner();
         Console.WriteLine("Match result 3-1: \"" + result.text_status.text + "\", opponent flag shown " + oppoFlag.gameObject.active + ", next shown " + result.next_btn.active + ", replay shown " + result.replay_btn.active + ", scores " + PlayerPrefs.GetInt("score_player") + "-" + PlayerPrefs.GetInt("score_opponent") + ", opponentNum " + SetFlagsUniform.opponentNum);
 
-        // 6. Sound toggle clicked twice.
+        // Sound toggle clicked twice.
         var sound = Add<Sound>("sound");
         sound.sound = sound.GetComponent<GUITexture>();
         sound.sound_tex = new[] { Tex("SPEAKER"), Tex("MUTE") };
@@ -117,13 +117,13 @@ static class Program
         sound.OnMouseDown();
         Console.WriteLine(muted + "; click -> pause " + AudioListener.pause + ", " + sound.sound.texture.name);
 
-        // 7. Camera-view button, with "sound" 1 from the main menu's first run.
+        // Camera-view button, with "sound" 1 from the main menu's first run.
         Console.WriteLine("Camera view button, sound=" + PlayerPrefs.GetInt("sound") + ":");
         var cameraButton = Add<cameraView>("camera_view");
         cameraButton.btn_sound = click;
         cameraButton.play_btn_sound();
 
-        // 8. Tilt ball: 50 frames with the phone tipped; the example moves the ball as physics would.
+        // Tilt ball: 50 frames with the phone tipped; the example moves the ball as physics would.
         var ball = new GameObject("ball");
         ball.AddComponent<Rigidbody>();
         ball.AddComponent<Collider>().bounds = new Bounds { extents = new Vector3(0.5f, 0.5f, 0.5f) };
@@ -139,7 +139,7 @@ static class Program
         }
         Console.WriteLine("Tilt ball after 50 frames: velocity " + Show(ball.GetComponent<Rigidbody>().velocity) + ", position " + Show(ball.transform.position) + ", its up now " + Show(ball.transform.up));
 
-        // 9. Follow camera: 30 frames toward a target at (4, 2, 0).
+        // Follow camera: 30 frames toward a target at (4, 2, 0).
         var follow = new GameObject("Main Camera").AddComponent<SmoothFollow2D>();
         follow.transform.position = new Vector3(0f, 0f, -10f);
         follow.target = new GameObject("player").transform;
@@ -149,7 +149,7 @@ static class Program
             follow.Update();
         Console.WriteLine("Follow camera after 30 frames: " + Show(follow.transform.position));
 
-        // 10. Oblique near plane: the ground y = -1 seen from a camera at (0, 0, 10).
+        // Oblique near plane: the ground y = -1 seen from a camera at (0, 0, 10).
         var camera = new GameObject("Water Camera").AddComponent<Camera>();
         var projection = new Matrix4x4();
         projection[0] = 1.732f;
